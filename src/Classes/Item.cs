@@ -1,0 +1,15 @@
+using System;
+
+namespace Capstone.Classes
+{
+    public class Item
+    {
+        /// <summary>
+        /// Price stays text and is parsed to decimal each time it is needed, so a price that does
+        /// not parse throws at sale time.
+        /// </summary>
+        public string Name { get; set; }
+        public string Price { get; set; }
+        public string Type { get; set; }
+    }
+}
