@@ -83,7 +83,7 @@ namespace Capstone {
             tagLabel tempTag = new tagLabel();
             string[] delimited;
 
-            string[] text = System.IO.File.ReadAllLines(@"C:\Users\someuser\Desktop\CSCI 460\Capstone\Capstone\tags.txt");
+            string[] text = System.IO.File.ReadAllLines(Path.Combine(Environment.CurrentDirectory, "tags.txt"));
             foreach (string line in text)
             {
                 // Each line must be the word, a single space, then a whole-number count. A line
@@ -191,7 +191,7 @@ namespace Capstone {
                 for(int j = 0; j < numHeight; j++) currentLine.Append(tagLocations[i,j]).Append(' ');
                 lines.Add(currentLine.ToString());
             }
-            File.WriteAllLines(@"C:\Users\someuser\Desktop\CSCI 460\Capstone\Capstone\test.txt", lines.ToArray());
+            File.WriteAllLines(Path.Combine(Environment.CurrentDirectory, "test.txt"), lines.ToArray());
         }
 
         /// <summary>

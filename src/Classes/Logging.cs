@@ -96,11 +96,6 @@ namespace Capstone.Classes
             string filePath = Path.Combine(currentDirectory, OUTPUTFILENAME);
             try
             {
-                // The write below runs only when the log file already exists, so this overload
-                // never creates it; change returned before any money is fed or sold is then not
-                // logged.
-                if (File.Exists(filePath))
-
                 using (StreamWriter outputFile = new StreamWriter(filePath, true))
                 {
                     outputFile.WriteLine($"{dateTime} {transactionName} {amount:C2} {finalAmount:C2}");

@@ -38,8 +38,7 @@ namespace Capstone.Classes
                 returnChange = returnChange % 10;
                 coins[2]=((int)returnChange / 5);
                 returnChange = returnChange % 5;
-                // Logs using the time of the last accepted or rejected feed, not the current time.
-                Logging.LogTransactionElement(dateTime, action, currentAmount, 0.0m);
+                Logging.LogTransactionElement(DateTime.UtcNow, action, currentAmount, 0.0m);
 
             }
             return coins;
