@@ -38,6 +38,7 @@ namespace Capstone {
         {
             InitializeComponent();
             SetWindowsFormSize();
+            panel1.BackColor = GetBackgroundColor();
 
             Console.ReadLine();
         }
@@ -112,8 +113,6 @@ namespace Capstone {
             List<tagLabel> tags = new List<tagLabel>();
             readFile(tags);
 
-            panel1.BackColor = GetBackgroundColor();
-
             // This overrides the designer size on every paint, which keeps the grid dimensions
             // below fixed.
             panel1.Height = PANEL1_HEIGHT;
@@ -156,10 +155,11 @@ namespace Capstone {
 
 
                 SizeF textSize = formGraphics.MeasureString(curTag.tagText, font);
-                // Heights and widths are truncated to whole 5-pixel cells. For example, text
-                // measured at 43.8 by 18.4 pixels gives j_max 8 and i_max 3.
-                int i_max = (int)textSize.Height / LOCATION_SIZE;
-                int j_max = ((int)textSize.Width) / LOCATION_SIZE;
+                // Heights and widths are rounded up to whole 5-pixel cells, so every cell the text
+                // touches is taken. For example, text measured at 43.8 by 18.4 pixels gives j_max 9
+                // and i_max 4.
+                int i_max = (int)Math.Ceiling(textSize.Height / LOCATION_SIZE);
+                int j_max = (int)Math.Ceiling(textSize.Width / LOCATION_SIZE);
 
 
                 // placeTag moves curX and curY in place, and they are not reset between tags, so
@@ -176,12 +176,17 @@ namespace Capstone {
                 {
                     // DrawString places the text's top-left corner at curX, curY, the same corner
                     // changeLocations marks from.
-                    formGraphics.DrawString(curTag.tagText, font, new SolidBrush(GetTextColor(curTag.tagFrequency)), curX, curY);
+                    using (SolidBrush textBrush = new SolidBrush(GetTextColor(curTag.tagFrequency)))
+                        formGraphics.DrawString(curTag.tagText, font, textBrush, curX, curY);
                 }
+                font.Dispose();
                 // Turning one direction per tag sends each new tag off from the previous position
                 // in a different direction.
                 curDirection = (curDirection + 1) % 8;
             }
+            formGraphics.Dispose();
+            blackPen.Dispose();
+            brush1.Dispose();
         
             List<string> lines = new List<string>(); 
             // There is one output line per column, so each line in the file is a vertical strip of
@@ -235,20 +240,24 @@ namespace Capstone {
         /// <param name="curY">The y-value of the center of the newly placed tag</param>
         /// <param name="height">The i-value of the height</param>
         /// <param name="width">The j-value of the width</param>
-        void placeTag(int[,] tagLocations, ref int direction, ref int curX, ref int curY, int height, int width)
+        /// <param name="turns">How many times the search has been sent back to the centre</param>
+        void placeTag(int[,] tagLocations, ref int direction, ref int curX, ref int curY, int height, int width, int turns = 0)
         {
             // This is checked on every step, and each check can scan all 14,100 cells of the grid.
             if (panelFull(tagLocations))
                 return;
 
             // Leaving the panel sends the search back to the centre and turns it to the next of
-            // the eight directions.
+            // the eight directions. Once all eight have been tried from the centre, the search
+            // stops off the panel, where the tag is not drawn.
             if (outOfBounds(curX, curY, height, width))
             {
+                if (turns == 8)
+                    return;
                 curX = PANEL1_WIDTH / 2;
                 curY = PANEL1_HEIGHT / 2;
                 direction = (direction + 1) % 8;
-                placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns + 1);
             }
             else
             {
@@ -264,46 +273,46 @@ namespace Capstone {
                     {
                         case 0:
                             curY = curY + LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 1:
                             curX = curX - LOCATION_SIZE;
                             curY = curY + LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 2:
                             curX = curX - LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 3:
                             curX = curX - LOCATION_SIZE;
                             curY = curY - LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 4:
                             curY = curY - LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 5:
                             curY = curY - LOCATION_SIZE;
                             curX = curX + LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 6:
                             curX = curX + LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
 
                         case 7:
                             curY = curY + LOCATION_SIZE;
                             curX = curX + LOCATION_SIZE;
-                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width);
+                            placeTag(tagLocations, ref direction, ref curX, ref curY, height, width, turns);
                             break;
                     }
                 }
@@ -441,10 +450,12 @@ namespace Capstone {
         }
 
         /// <summary>
+        /// The background is set only here and at start, since setting it raises Paint again.
         /// Invalidate raises Paint, which rebuilds the whole cloud with the new choice.
         /// </summary>
         private void colorSchemeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            panel1.BackColor = GetBackgroundColor();
             panel1.Invalidate();
         }
 

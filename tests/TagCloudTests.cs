@@ -61,6 +61,32 @@ namespace Capstone.Tests
                 Assert.Equal(Color.MediumBlue, form.GetTextColor(1));
                 Assert.Equal(Color.DarkBlue, form.GetTextColor(12));
                 Assert.True(File.Exists("test.txt"));
+
+                // A paint that changed the background would raise Paint again without end.
+                Choose(form, "colorSchemeComboBox", "Random");
+                Color background = form.Controls["panel1"].BackColor;
+                form.drawCloud();
+                Assert.Equal(background, form.Controls["panel1"].BackColor);
+            }
+        }
+
+        [Fact]
+        public void CrowdedTagsStopWhenNoDirectionHasRoom()
+        {
+            string tags = File.ReadAllText("tags.txt");
+            try
+            {
+                File.WriteAllLines("tags.txt", Enumerable.Range(1, 200).Select(i => "crowded" + i + " 12"));
+                using (Form1 form = Open())
+                {
+                    File.Delete("test.txt");
+                    form.drawCloud();
+                    Assert.True(File.Exists("test.txt"));
+                }
+            }
+            finally
+            {
+                File.WriteAllText("tags.txt", tags);
             }
         }
 
