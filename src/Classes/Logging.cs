@@ -20,9 +20,9 @@ namespace Capstone.Classes
         public static bool LogSalesPrice(Dictionary<string, int> sales, decimal finalAmount)
         {
 
-            DateTime millisec = DateTime.UtcNow;
+            DateTime utcNow = DateTime.UtcNow;
             string currentDirectory = Environment.CurrentDirectory;
-            string dateTimeString = millisec.ToString();
+            string dateTimeString = utcNow.ToString();
             
             // Splits the UTC time text on ':' and '/' so the report file name holds no path
             // separators, e.g. "3/4/2020 1:05:09 PM" becomes "3 4 2020 1 05 09 PM".
@@ -42,10 +42,10 @@ namespace Capstone.Classes
                     foreach (KeyValuePair<string, int> kvp in sales)
                     {
                         // One line per item name with the count sold, as "name|count".
-                        outputFile.WriteLine(($"{kvp.Key}|{kvp.Value}"));
+                        outputFile.WriteLine($"{kvp.Key}|{kvp.Value}");
                     }
                     // Blank line keeps the total apart from the per-item lines.
-                    outputFile.WriteLine($"");
+                    outputFile.WriteLine("");
                     outputFile.WriteLine($"Total sales made {finalAmount:c2}");
                 }
             }
@@ -58,7 +58,7 @@ namespace Capstone.Classes
             return true;
         }
         /*	LogTransactionElement Description: Method logs transaction things with inputs
- *                                  datTime, transactionName, location, amount, and finalAmount
+ *                                  dateTime, transactionName, location, amount, and finalAmount
  *
  *  Parameters:		dateTime, transactionName, location, amount, finalAmount
  *  Returns:		bool
@@ -85,7 +85,7 @@ namespace Capstone.Classes
             return true;
         }
         /*	LogTransactionElement Description: Method logs transaction things with inputs
-         *                                  datTime, transactionName, amount, and finalAmount
+         *                                  dateTime, transactionName, amount, and finalAmount
          *
          *  Parameters:		dateTime, transactionName, amount, finalAmount
          *  Returns:		bool

@@ -109,11 +109,10 @@ namespace Capstone.Classes
                     Console.WriteLine(vending_Machine.PrintMessage(transaction.currentAmount, selection));
                     // Returns zero when nothing was sold, so charging below leaves the balance
                     // unchanged.
-                    decimal depreciate = vending_Machine.DispenseItem(transaction.currentAmount, selection);
-                    transaction.ChargeCustomer(depreciate);
+                    decimal amountCharged = vending_Machine.DispenseItem(transaction.currentAmount, selection);
+                    transaction.ChargeCustomer(amountCharged);
                     Console.WriteLine($"Remaining Amount: ${transaction.currentAmount}");
                     Console.ReadLine();
-                    Console.Clear();
                     Console.Clear();
                 }
                 else if (consoleKey.KeyChar == '3')

@@ -15,10 +15,9 @@ namespace Capstone.Classes
         Dictionary<string, Item> vendingMachine = new Dictionary<string, Item>();
         Dictionary<string, int> itemsQuantity = new Dictionary<string, int>();
         /// <summary>
-        /// Despite its name this holds units sold per item name, not prices; items sharing a name
-        /// share one count.
+        /// Units sold per item name; items sharing a name share one count.
         /// </summary>
-        Dictionary<string, int> itemsTotalPriceSold = new Dictionary<string, int>();
+        Dictionary<string, int> itemsQuantitySold = new Dictionary<string, int>();
 
 
         /// <summary>
@@ -55,13 +54,13 @@ namespace Capstone.Classes
                        itemPrice = GetItemPrice(selectedItem);
                         totalSalePrice += itemPrice;
                         
-                        if (itemsTotalPriceSold.ContainsKey(vendingMachine[selectedItem].Name))
+                        if (itemsQuantitySold.ContainsKey(vendingMachine[selectedItem].Name))
                         {
-                            itemsTotalPriceSold[vendingMachine[selectedItem].Name] = itemsTotalPriceSold[vendingMachine[selectedItem].Name] + 1;
+                            itemsQuantitySold[vendingMachine[selectedItem].Name] = itemsQuantitySold[vendingMachine[selectedItem].Name] + 1;
                         }
                         else
                         {
-                            itemsTotalPriceSold.Add(vendingMachine[selectedItem].Name, 1);
+                            itemsQuantitySold.Add(vendingMachine[selectedItem].Name, 1);
                         }
 
                         // Logs the balance before the sale and the balance after it.
@@ -81,10 +80,9 @@ namespace Capstone.Classes
         {
             try
             {
-                Dictionary<string, Item> outputDictionary = new Dictionary<string, Item>();
                 // Reads the file again on each display, so a slot added to the file since startup
                 // has no stock entry and the lookup below throws, returning false.
-                outputDictionary = Logging.FullItemInfo();
+                Dictionary<string, Item> outputDictionary = Logging.FullItemInfo();
 
                 foreach (KeyValuePair<string,Item> kvp in outputDictionary)
                 {
@@ -147,7 +145,7 @@ namespace Capstone.Classes
                 }
                 else if (currentAmount >= decimal.Parse(vendingMachine[selectedItem].Price))
                 {
-                    string finalItem = "";
+                    string itemSound = "";
 
 
                     string typeOfItem = vendingMachine[selectedItem].Type;
@@ -159,23 +157,23 @@ namespace Capstone.Classes
                     switch (typeOfItem)
                     {
                         case "Chip":
-                            finalItem = "Crunch";
+                            itemSound = "Crunch";
                             break;
                         case "Drink":
-                            finalItem = "Glug";
+                            itemSound = "Glug";
                             break;
                         case "Candy":
-                            finalItem = "Munch";
+                            itemSound = "Munch";
                             break;
                         case "Gum":
-                            finalItem = "Chew";
+                            itemSound = "Chew";
                             break;
                         default:
                             break;
 
                            
                     }
-                    finalMessage = $"{itemName} {(priceOfItem)}\n{finalItem} {finalItem}, Yum!";
+                    finalMessage = $"{itemName} {priceOfItem}\n{itemSound} {itemSound}, Yum!";
 
                 }
                 else
@@ -191,7 +189,7 @@ namespace Capstone.Classes
            
             // Returns the live dictionary, so the report reflects sales up to the moment it is
             // written.
-            return itemsTotalPriceSold;
+            return itemsQuantitySold;
         }
         public decimal TotalSalesPrice()
         {
