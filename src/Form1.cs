@@ -48,8 +48,8 @@ namespace Capstone {
         /// </summary>
         private void SetWindowsFormSize()
         {
-            MinimumSize = new System.Drawing.Size(WINDOWSFORM_WIDTH, WINDOWSFORM_HEIGHT);
-            MaximumSize = new System.Drawing.Size(WINDOWSFORM_WIDTH, WINDOWSFORM_HEIGHT);
+            MinimumSize = new Size(WINDOWSFORM_WIDTH, WINDOWSFORM_HEIGHT);
+            MaximumSize = new Size(WINDOWSFORM_WIDTH, WINDOWSFORM_HEIGHT);
 
         }
         /// <summary>
@@ -78,13 +78,13 @@ namespace Capstone {
 
         }
 
-        //File Reader #1:
+        //File Reader:
         void readFile(List<tagLabel> tags)
         {
             tagLabel tempTag = new tagLabel();
             string[] delimited;
 
-            string[] text = System.IO.File.ReadAllLines(Path.Combine(Environment.CurrentDirectory, "tags.txt"));
+            string[] text = File.ReadAllLines(Path.Combine(Environment.CurrentDirectory, "tags.txt"));
             foreach (string line in text)
             {
                 // Each line must be the word, a single space, then a whole-number count. A line
@@ -100,7 +100,7 @@ namespace Capstone {
             }
         }
 
-        //Here is the once-called-procedure to updtate the Panel. The panel's Paint event will raise whenever the proc Panel.Invalidate() is called.
+        //Here is the once-called-procedure to update the Panel. The panel's Paint event will raise whenever the proc Panel.Invalidate() is called.
         public void panel1_Paint_1(object sender, PaintEventArgs e)
         {
             drawCloud();
@@ -137,11 +137,8 @@ namespace Capstone {
 
             // Find where tag will be drawn; 
             int curX = width / 2; int curY = height / 2;
-            Random rand = new Random();
 
             Graphics formGraphics = panel1.CreateGraphics();
-            Pen blackPen = new Pen(Color.Black);
-            SolidBrush brush1 = new SolidBrush(Color.Blue);
 
             // Set shape of the tag cloud
             setShape(tagLocations);
@@ -172,7 +169,7 @@ namespace Capstone {
                 // indexed [column, row]. It marks cells as it goes and stops at the first cell
                 // outside the grid. A rejected tag still leaves the cells it already marked set to
                 // 1, and it is not drawn.
-                if (changeLocations(tagLocations, curX, curY, j_max, i_max) == true)
+                if (changeLocations(tagLocations, curX, curY, j_max, i_max))
                 {
                     // DrawString places the text's top-left corner at curX, curY, the same corner
                     // changeLocations marks from.
@@ -185,8 +182,6 @@ namespace Capstone {
                 curDirection = (curDirection + 1) % 8;
             }
             formGraphics.Dispose();
-            blackPen.Dispose();
-            brush1.Dispose();
         
             List<string> lines = new List<string>(); 
             // There is one output line per column, so each line in the file is a vertical strip of
@@ -196,7 +191,7 @@ namespace Capstone {
                 for(int j = 0; j < numHeight; j++) currentLine.Append(tagLocations[i,j]).Append(' ');
                 lines.Add(currentLine.ToString());
             }
-            File.WriteAllLines(Path.Combine(Environment.CurrentDirectory, "test.txt"), lines.ToArray());
+            File.WriteAllLines(Path.Combine(Environment.CurrentDirectory, "test.txt"), lines);
         }
 
         /// <summary>
@@ -613,7 +608,7 @@ namespace Capstone {
             }
         }
 
-        // This gets the backgroud colors of the form based upon colorSchemeComboBox
+        // This gets the background colors of the form based upon colorSchemeComboBox
         public Color GetBackgroundColor()
         {
             // This uses the same strings as GetTextColor, and "Random" draws from the same Random
